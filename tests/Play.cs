@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Each test plays the game from scene 0 through the start's own engine, with the log caught.
+public abstract class Play {
+	protected readonly StringWriter log = new StringWriter ();
+	protected readonly Engine engine;
+
+	protected Play ()
+	{
+		PlayerPrefs.DeleteAll ();
+		Time.timeScale = 1;
+		Console.SetError (log);
+		engine = new Engine ();
+	}
+
+	protected static bool Shown (string name)
+	{
+		return GameObject.Find (name) != null;
+	}
+}
