@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -22,5 +23,23 @@ public abstract class Play {
 	protected static bool Shown (string name)
 	{
 		return GameObject.Find (name) != null;
+	}
+
+	// Any object of the scene, shown or not.
+	protected static GameObject Find (string name)
+	{
+		return GameObject.all.Find (o => o.name == name);
+	}
+
+	protected static string Text (string name)
+	{
+		return Find (name).GetComponent<Text> ().text;
+	}
+
+	// Opens a scene and runs its first frame, so that its Start has run.
+	protected string Open (string scene)
+	{
+		engine.Run ("load " + scene);
+		return engine.Run ("wait 0.05");
 	}
 }
