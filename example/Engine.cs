@@ -31,8 +31,8 @@ public class Engine {
 	};
 
 	// The GameObject fields that the screen shows at once; the others start inactive.
-	static readonly Regex shown = new Regex ("^(buttons|l([2-9]|10)|playerTag|Heath|FpsUI|miniMap|joystick)$");
-	static readonly Regex weapon = new Regex ("^(M4|ShootGun|M5|Ak47|Sniper|pistol)$");
+	static readonly Regex shownFields = new Regex ("^(buttons|l([2-9]|10)|playerTag|Heath|FpsUI|miniMap|joystick)$");
+	static readonly Regex weaponFields = new Regex ("^(M4|ShootGun|M5|Ak47|Sniper|pistol)$");
 
 	MonoBehaviour script;
 
@@ -70,10 +70,10 @@ public class Engine {
 	static GameObject Build (string name)
 	{
 		var built = new GameObject (name);
-		built.SetActive (shown.IsMatch (name));
+		built.SetActive (shownFields.IsMatch (name));
 		if (name == "playerTag")
 			built.tag = "Player";
-		if (weapon.IsMatch (name))
+		if (weaponFields.IsMatch (name))
 			built.AddComponent<WeaponBehavior> ();
 		if (Regex.IsMatch (name, "^lv([1-9]|10)$"))
 			for (var i = 0; i < 3; i++)
