@@ -39,11 +39,12 @@ public class Engine {
 	public Engine ()
 	{
 		Application.levels = scenes.Select (scene => scene.name).ToArray ();
-		Open (0);
+		Open (Application.levels[0]);
 	}
 
-	void Open (int index)
+	void Open (string name)
 	{
+		var index = Array.IndexOf (Application.levels, name);
 		MonoBehaviour.Unload ();
 		Application.levelToLoad = null;
 		Application.loadedLevel = index;
@@ -90,7 +91,7 @@ public class Engine {
 	{
 		MonoBehaviour.Frame (0.05f);
 		if (Application.levelToLoad != null)
-			Open (Array.IndexOf (Application.levels, Application.levelToLoad));
+			Open (Application.levelToLoad);
 	}
 
 	// Runs one command and returns the screen after it.
@@ -100,7 +101,7 @@ public class Engine {
 		var argument = words.Length > 1 ? words[1] : "";
 		switch (words[0]) {
 		case "load":
-			Open (Array.IndexOf (Application.levels, argument));
+			Open (argument);
 			break;
 		case "wait":
 			for (var frames = Math.Round (double.Parse (argument, CultureInfo.InvariantCulture) * 20); frames > 0; frames--)

@@ -57,7 +57,7 @@ namespace UnityEngine {
 
 		public void StartCoroutine (string methodName)
 		{
-			StartCoroutine ((IEnumerator)GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke (this, null));
+			StartCoroutine ((IEnumerator)Call (methodName));
 		}
 
 		public void StartCoroutine (IEnumerator routine)
@@ -77,11 +77,11 @@ namespace UnityEngine {
 			return true;
 		}
 
-		void Call (string message)
+		// Calls this script's method of that name, if it has one, and hands back what it returns.
+		object Call (string message)
 		{
 			var method = GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method != null)
-				method.Invoke (this, null);
+			return method == null ? null : method.Invoke (this, null);
 		}
 
 		// Awake once, then OnEnable, as the object becomes active; OnDisable and an end to its
