@@ -30,7 +30,7 @@ public class Engine {
 		("Scenes", null)
 	};
 
-	// The GameObject fields that the screen shows at once; the others start inactive.
+	// The GameObject fields that the screen shows at once, besides the weapons; the others start inactive.
 	static readonly Regex shownFields = new Regex ("^(buttons|l([2-9]|10)|playerTag|Heath|FpsUI|miniMap|joystick)$");
 	static readonly Regex weaponFields = new Regex ("^(M4|ShootGun|M5|Ak47|Sniper|pistol)$");
 
@@ -66,12 +66,13 @@ public class Engine {
 				field.SetValue (script, new GameObject (field.Name).AddComponent (field.FieldType));
 		}
 		host.SetActive (true);
+		Frame (0);
 	}
 
 	static GameObject Build (string name)
 	{
 		var built = new GameObject (name);
-		built.SetActive (shownFields.IsMatch (name));
+		built.SetActive (shownFields.IsMatch (name) || weaponFields.IsMatch (name));
 		if (name == "playerTag")
 			built.tag = "Player";
 		if (weaponFields.IsMatch (name))
@@ -83,13 +84,14 @@ public class Engine {
 			built.AddComponent<Text> ().text = "Clear the area and stay alive.";
 			built.AddComponent<AudioSource> ();
 			built.AddComponent<AutoTypeText> ().sound = new AudioClip { name = "sound" };
+			built.transform.parent = GameObject.all.Find (o => o.name == "Instruction").transform;
 		}
 		return built;
 	}
 
-	void Frame ()
+	void Frame (float deltaTime = 0.05f)
 	{
-		MonoBehaviour.Frame (0.05f);
+		MonoBehaviour.Frame (deltaTime);
 		if (Application.levelToLoad != null)
 			Open (Application.levelToLoad);
 	}

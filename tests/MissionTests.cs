@@ -99,7 +99,6 @@ public class MissionTests : Play {
 		Assert.False (Shown ("cleared"));
 
 		Assert.StartsWith (mission + "\n", engine.Run ("restart"));
-		engine.Run ("wait 0.05");
 		Assert.False ((bool)lvlfailled.GetValue (null));
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (Shown ("lv2"));

@@ -36,10 +36,9 @@ public abstract class Play {
 		return Find (name).GetComponent<Text> ().text;
 	}
 
-	// Opens a scene and runs its first frame, so that its Start has run.
+	// Opens a scene; its first frame, and so its Start, has run when this returns.
 	protected string Open (string scene)
 	{
-		engine.Run ("load " + scene);
-		return engine.Run ("wait 0.05");
+		return engine.Run ("load " + scene);
 	}
 }

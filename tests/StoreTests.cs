@@ -16,9 +16,7 @@ public class StoreTests : Play {
 		Open ("Store-Guns");
 		engine.Run ("m4");
 		engine.Run ("back");
-		engine.Run ("wait 0.05");
 		engine.Run ("play");
-		engine.Run ("wait 0.05");
 		Assert.Equal (1, CarSelection.Counter);
 		AssertShown (true, "car1Details", "unlockd", "btnNext");
 		AssertShown (false, "car3Details", "locked", "buy");
