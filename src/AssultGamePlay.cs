@@ -442,6 +442,7 @@ public class AssultGamePlay : MonoBehaviour
     public void scene()
     {
         ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        Time.timeScale = 1;
         Application.LoadLevel("Scenes");
     }
     public void home()

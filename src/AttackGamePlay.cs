@@ -446,6 +446,7 @@ public class AttackGamePlay : MonoBehaviour {
     public void scene()
     {
         ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+        Time.timeScale = 1;
         Application.LoadLevel("Scenes");
     }
     public void home()

@@ -29,12 +29,12 @@ public class AutoTypeText : MonoBehaviour
 
 	public void OnDisable()
 	{
-		GetComponent<Text>().text = "";
+		GetComponent<Text>().text = word;
 	}	
 	IEnumerator TypeText ()
 	{
 
-		if (music = true) 
+		if (music == true) 
 		{
             foreach (char letter in word.ToCharArray())
             {

@@ -398,6 +398,7 @@ public class EscapeGamePlay : MonoBehaviour
 	{
 		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 
+		Time.timeScale = 1.0f;
 		Application.LoadLevel ("Scenes");
 	}
 

@@ -22,7 +22,7 @@ public class Menu : MonoBehaviour {
 
 		#if UNITY_ANDROID
 		//for Escape Button
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
 			exitPanel.SetActive(true);

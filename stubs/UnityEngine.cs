@@ -118,6 +118,7 @@ namespace UnityEngine {
 			foreach (var routine in running)
 				if (routines.Contains (routine) && routine.wait <= 0.0001f && !Step (routine))
 					routines.Remove (routine);
+			Input.heldBefore = Input.held;
 		}
 
 		// Not Unity's: the old scene's objects and coroutines go when another scene loads.
@@ -309,12 +310,18 @@ namespace UnityEngine {
 	}
 
 	public static class Input {
-		// Not Unity's: the key the start holds down for this frame.
+		// Not Unity's: the key the start holds down for this frame, and the one held the frame before.
 		public static KeyCode? held;
+		internal static KeyCode? heldBefore;
 
 		public static bool GetKey (KeyCode key)
 		{
 			return held == key;
+		}
+
+		public static bool GetKeyDown (KeyCode key)
+		{
+			return held == key && heldBefore != key;
 		}
 	}
 

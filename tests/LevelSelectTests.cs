@@ -59,6 +59,9 @@ public class LevelSelectTests : Play {
 		Assert.Equal (line, Text ("Text1"));
 		Assert.Equal (music == 0 ? line.Length : 0, Regex.Matches (log.ToString (), "PlayOneShot sound\n").Count);
 		Find ("Text1").SetActive (false);
-		Assert.Equal ("", Text ("Text1"));
+		Find ("Text1").SetActive (true);
+		Assert.Equal (line.Substring (0, 1), Text ("Text1"));
+		engine.Run ("wait 2");
+		Assert.Equal (line, Text ("Text1"));
 	}
 }
